@@ -6,6 +6,9 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using System.Web.Hosting;
+using Dot.StreamObject;
+using Ixlelin.Framework;
+using Ixlelin.UserPanel;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -79,6 +82,9 @@ namespace UID02169A.Tests
 			return Request(form);
 		}
 
+		/// <summary>UID02169AM.Search for a login, with Top and the Data (name, value, ...): the exceptions' codes, then each row as "PK_DATA ALT_ITEM ALT_NAME01".</summary>
+		public string[] Search(string logonId, int top, params string[] data) { return Server.Search(logonId, top, data); }
+
 		private string Request(Dictionary<string, string> form)
 		{
 			return Html = Server.Get(string.Join("&", form.Select(f => HttpUtility.UrlEncode(f.Key) + "=" + HttpUtility.UrlEncode(f.Value))));
@@ -148,6 +154,16 @@ namespace UID02169A.Tests
 			HttpRuntime.ProcessRequest(request);
 			request.Done.WaitOne(60000);
 			return output.ToString();
+		}
+
+		public string[] Search(string logonId, int top, string[] data)
+		{
+			UID02169AM model = new UID02169AM { Trans = new StreamContext(ZZGeneral.DbName()), ZZLOGON_ID = logonId };
+			model.Initialize();
+			XEventArgs args = new XEventArgs { Top = top };
+			for (int i = 0; i < data.Length; i += 2) { args.Data[data[i]] = data[i + 1]; }
+			UID02169AE found = model.Search(args, new UID02169AE());
+			return found.Exceptions.Select(e => e.Logistic).Concat(found.Wxf.Rows.Select(r => r.PK_DATA + " " + r["ALT_ITEM"] + " " + r["ALT_NAME01"])).ToArray();
 		}
 	}
 }
