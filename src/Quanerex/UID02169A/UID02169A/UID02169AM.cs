@@ -964,6 +964,7 @@ namespace Ixlelin.UserPanel
             objCondition.Equals("ITEM_NO", _Entity.ITEM_NO);
             objCondition.Equals("ALT_ITEM", _Entity.ALT_ITEM);
 
+            _DataPermission.TABLE_NAME = "ALTITEM";
             _DataPermission.UpdateCondition(objCondition);
 
             EntityObject _Eob = Trans.RetrieveEntity(objRetrieveEntity);
