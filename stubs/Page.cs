@@ -146,7 +146,7 @@ namespace Ixlelin.Framework.UI
 		public WebOption XWebOption { get; set; } = new WebOption();
 	}
 
-	/// <summary>A choice among values; shown as a hidden field when STATUS_CODE is HIDDEN.</summary>
+	/// <summary>A choice among values (the lookup's column); the first is chosen when none is posted.</summary>
 	public class WebOption
 	{
 		internal readonly List<KeyValuePair<string, string>> Options = new List<KeyValuePair<string, string>>();

@@ -100,16 +100,12 @@ namespace Ixlelin.Framework.UI
 			{
 				WebOption o = _Lookup.XWebOption;
 				w.Write("<p class=\"lookup\"><input type=\"text\" name=\"" + WebLookup.Name + "\" value=\"" + A(_Lookup.Text) + "\"> ");
-				if (o.STATUS_CODE == "HIDDEN") { Hidden(w, o.Name, o.Text != "" || o.Options.Count == 0 ? o.Text : o.Options[0].Key); }
-				else
+				w.Write("<select name=\"" + A(o.Name) + "\">");
+				foreach (KeyValuePair<string, string> op in o.Options)
 				{
-					w.Write("<select name=\"" + A(o.Name) + "\">");
-					foreach (KeyValuePair<string, string> op in o.Options)
-					{
-						w.Write("<option value=\"" + A(op.Key) + "\"" + (op.Key == o.Text ? " selected" : "") + ">" + E(op.Value) + "</option>");
-					}
-					w.Write("</select> ");
+					w.Write("<option value=\"" + A(op.Key) + "\"" + (op.Key == o.Text ? " selected" : "") + ">" + E(op.Value) + "</option>");
 				}
+				w.Write("</select> ");
 				w.Write("<button type=\"button\" onclick=\"ZZPost('LOOKUP','VIEW','')\">Lookup</button></p>");
 			}
 

@@ -58,25 +58,17 @@ namespace UID02169A.Tests
 		}
 
 		[Fact]
-		public void LookupFindsAPairByAnyColumnWithinTheParentAndFiltersTheGrid()
+		public void LookupFindsAPairByAnyColumnOrByTheChosenOneWithinTheParentAndFiltersTheGrid()
 		{
 			Browser b = new Browser(Browser.Sample);
 			b.OpenTab("A100", "C1");
+			Assert.Equal("ZZLOOKUP_ANY_COLUMN", b["Txt_Quick_Field"]);
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Lookup", "r-3");
 			Assert.Equal("X3", b["Txt_ALTITEM_ALT_ITEM"]);
 			Assert.Equal(new[] { "*A100|C1|X3|Screw M5|0.5|BOX||R-3||" }, b.Grid);
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Lookup", "X4");
 			Assert.Equal("X3", b["Txt_ALTITEM_ALT_ITEM"]);
 			Assert.Empty(b.Grid);
-		}
-
-		[Fact]
-		public void LookupOnOneColumnSearchesThatColumnOnlyAndIgnoresAColumnTheQueryLacks()
-		{
-			Browser b = new Browser(Browser.Sample, "INSERT INTO ZZSETTING VALUES ('', 'ZZLOOKUP_ANY_COLUMN', 'NO')");
-			b.OpenTab("A100", "C1");
-			Assert.Contains("<option value=\"ALTITEM.ALT_REFX\">ALT_REFX</option>", b.Html);
-			Assert.DoesNotContain("ZZLOOKUP_ANY_COLUMN", b.Html);
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Field", "ALTITEM.ALT_REFX", "Txt_Quick_Lookup", "X2");
 			Assert.Empty(b.Grid);
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Field", "ALTITEM.ALT_ITEM", "Txt_Quick_Lookup", "X2");
@@ -85,6 +77,15 @@ namespace UID02169A.Tests
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Field", "ALTITEM.ZSECURITY_CODE1) OR (1=1", "Txt_Quick_Lookup", "X3");
 			Assert.Equal("X1", b["Txt_ALTITEM_ALT_ITEM"]);
 			Assert.Equal(3, b.Grid.Count);
+		}
+
+		[Fact]
+		public void TheSettingZZLOOKUP_ANY_COLUMNNoLeavesOnlyTheSingleColumnsToChoose()
+		{
+			Browser b = new Browser(Browser.Sample, "INSERT INTO ZZSETTING VALUES ('', 'ZZLOOKUP_ANY_COLUMN', 'NO')");
+			b.OpenTab("A100", "C1");
+			Assert.DoesNotContain("ZZLOOKUP_ANY_COLUMN", b.Html);
+			Assert.Equal("ALTITEM.ASSM_NO", b["Txt_Quick_Field"]);
 		}
 
 		[Fact]
