@@ -54,7 +54,7 @@ namespace Dot.StreamObject
 		/// <summary>The column contains the text (as the database compares); an empty column is ignored.</summary>
 		public void Expression(string column, string text)
 		{
-			Term(column, "LIKE", "%" + (text ?? "").Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_") + "%", " ESCAPE '\\'");
+			Term(column, "LIKE", QueryText.Contains(text), " ESCAPE '\\'");
 		}
 
 		public Condition NewCondition() { Condition c = new Condition(); _Children.Add(c); return c; }

@@ -34,6 +34,8 @@ namespace Dot.StreamObject
 		public readonly List<object> Parameters = new List<object>();
 		public string Add(object value) { Parameters.Add(value); return "@p" + (Parameters.Count - 1); }
 		public static implicit operator QueryText(string text) { return new QueryText { Text = text }; }
+		/// <summary>The LIKE pattern (with ESCAPE '\') of a text contained anywhere.</summary>
+		internal static string Contains(string text) { return "%" + (text ?? "").Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_") + "%"; }
 	}
 
 	public class StreamContext

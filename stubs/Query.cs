@@ -62,7 +62,7 @@ namespace Ixlelin.Framework.Business
 		{
 			if (string.IsNullOrEmpty(columns) || string.IsNullOrEmpty(text)) { return; }
 			IEnumerable<string> names = kind == "ZZLOOKUP_ANY_COLUMN" ? columns.Split(';') : new[] { columns };
-			string pattern = "%" + text.Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_") + "%";
+			string pattern = QueryText.Contains(text);
 			List<string> terms = names.Select(Column).Where(c => c != null).Select(c => c + " LIKE " + _Query.Add(pattern) + " ESCAPE '\\'").ToList();
 			if (terms.Count > 0) { _Where.Add("(" + string.Join(" OR ", terms) + ")"); }
 		}

@@ -69,6 +69,8 @@ namespace UID02169A.Tests
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Lookup", "X4");
 			Assert.Equal("X3", b["Txt_ALTITEM_ALT_ITEM"]);
 			Assert.Empty(b.Grid);
+			b.Press("LOOKUP", "VIEW", "Txt_Quick_Lookup", "R_");
+			Assert.Empty(b.Grid);
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Field", "ALTITEM.ALT_REFX", "Txt_Quick_Lookup", "X2");
 			Assert.Empty(b.Grid);
 			b.Press("LOOKUP", "VIEW", "Txt_Quick_Field", "ALTITEM.ALT_ITEM", "Txt_Quick_Lookup", "X2");
