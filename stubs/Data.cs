@@ -94,41 +94,33 @@ namespace Dot.StreamObject
 			return value;
 		}
 
-		/// <summary>The rows of a query, at most top of them (0: all); NULL reads as "".</summary>
-		internal List<object[]> Query(QueryText query, int top)
+		private List<T> Read<T>(QueryText query, int top, Func<SqliteDataReader, T> row)
 		{
 			return Run(query, cmd =>
 			{
-				List<object[]> rows = new List<object[]>();
+				List<T> rows = new List<T>();
 				using (SqliteDataReader r = cmd.ExecuteReader())
 				{
-					while ((top <= 0 || rows.Count < top) && r.Read())
-					{
-						object[] row = new object[r.FieldCount];
-						for (int i = 0; i < row.Length; i++) { row[i] = r.IsDBNull(i) ? "" : r.GetValue(i); }
-						rows.Add(row);
-					}
+					while ((top <= 0 || rows.Count < top) && r.Read()) { rows.Add(row(r)); }
 				}
 				return rows;
 			});
 		}
 
+		/// <summary>The rows of a query, at most top of them (0: all); NULL reads as "".</summary>
+		internal List<object[]> Query(QueryText query, int top)
+		{
+			return Read(query, top, r => Enumerable.Range(0, r.FieldCount).Select(i => r.IsDBNull(i) ? "" : r.GetValue(i)).ToArray());
+		}
+
 		/// <summary>The rows of a query, each as column name = value.</summary>
 		internal List<VContexts> Rows(QueryText query)
 		{
-			return Run(query, cmd =>
+			return Read(query, 0, r =>
 			{
-				List<VContexts> rows = new List<VContexts>();
-				using (SqliteDataReader r = cmd.ExecuteReader())
-				{
-					while (r.Read())
-					{
-						VContexts row = new VContexts();
-						for (int i = 0; i < r.FieldCount; i++) { row[r.GetName(i)] = r.IsDBNull(i) ? "" : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture); }
-						rows.Add(row);
-					}
-				}
-				return rows;
+				VContexts row = new VContexts();
+				for (int i = 0; i < r.FieldCount; i++) { row[r.GetName(i)] = r.IsDBNull(i) ? "" : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture); }
+				return row;
 			});
 		}
 
