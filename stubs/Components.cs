@@ -1,5 +1,6 @@
 // Replaces the maker's framework here: the form components of its web UI (Ixlelin.Framework.UI),
-// written anew as plain HTML inputs.
+// written anew as plain HTML inputs. WebBrowser is a stand-in: it holds which browse screen of another
+// panel a field names; those screens are not part of this panel.
 using System.IO;
 using System.Linq;
 using System.Web;

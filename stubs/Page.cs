@@ -1,6 +1,7 @@
 // Replaces the maker's framework here: the page state and page services of its web UI
-// (Ixlelin.Framework.UI, .Business.Interface) and the sign-in (Ixlelin.Entity.Security), written anew
-// over Mono's System.Web and the framework tables of the SQLite schema.
+// (Ixlelin.Framework.UI, .Business.Interface), written anew over Mono's System.Web and the framework
+// tables of the SQLite schema; and a plain stand-in for its sign-in service (Ixlelin.Entity.Security
+// XLiveManagement: live blocks and their logins from the table ZZLIVEBLOCK, no sign-in itself).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
