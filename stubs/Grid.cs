@@ -24,6 +24,7 @@ namespace Ixlelin.Framework.UI
 		public VContexts VIEW_STATUS = new VContexts();
 
 		private string PageField { get { return Name + "_PAGE"; } }
+		private int Pages { get { return Math.Max(1, (_Count + PageSize - 1) / PageSize); } }
 
 		public void OnInit(HttpContext ctx)
 		{
@@ -47,8 +48,7 @@ namespace Ixlelin.Framework.UI
 			QueryText count = new QueryText { Text = "SELECT COUNT(*) FROM (" + query.SQLStatement.Text + ")" };
 			count.Parameters.AddRange(query.SQLStatement.Parameters);
 			_Count = Convert.ToInt32(Trans.Query(count, 1)[0][0]);
-			int pages = Math.Max(1, (_Count + PageSize - 1) / PageSize);
-			int page = Math.Min(Math.Max(VIEW_STATUS.getInteger("PAGE"), 1), pages);
+			int page = Math.Min(Math.Max(VIEW_STATUS.getInteger("PAGE"), 1), Pages);
 			VIEW_STATUS["PAGE"] = page.ToString();
 			query.Limit = PageSize;
 			query.Offset = (page - 1) * PageSize;
@@ -94,10 +94,10 @@ namespace Ixlelin.Framework.UI
 				foreach (AttributeMapping m in _Wxf.Columns) { w.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(row[m.Name])) + "</td>"); }
 				w.Write("</tr>");
 			}
-			int page = VIEW_STATUS.getInteger("PAGE"), pages = Math.Max(1, (_Count + PageSize - 1) / PageSize);
-			w.Write("</table><p class=\"pager\">" + _Count + " rows, page " + page + " of " + pages);
+			int page = VIEW_STATUS.getInteger("PAGE");
+			w.Write("</table><p class=\"pager\">" + _Count + " rows, page " + page + " of " + Pages);
 			if (page > 1) { w.Write(" <button type=\"button\" onclick=\"this.form." + PageField + ".value=" + (page - 1) + ";ZZPost('','','')\">&lt;</button>"); }
-			if (page < pages) { w.Write(" <button type=\"button\" onclick=\"this.form." + PageField + ".value=" + (page + 1) + ";ZZPost('','','')\">&gt;</button>"); }
+			if (page < Pages) { w.Write(" <button type=\"button\" onclick=\"this.form." + PageField + ".value=" + (page + 1) + ";ZZPost('','','')\">&gt;</button>"); }
 			w.Write("</p>");
 		}
 	}
