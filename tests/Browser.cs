@@ -85,6 +85,9 @@ namespace UID02169A.Tests
 		/// <summary>UID02169AM.Search for a login, with Top and the Data (name, value, ...): the exceptions' codes, then each row as "PK_DATA ALT_ITEM ALT_NAME01".</summary>
 		public string[] Search(string logonId, int top, params string[] data) { return Server.Search(logonId, top, data); }
 
+		/// <summary>Calls on one model of a login (as "Verify X1", "Retrieves X2", "Delete X2", on the pairs of A100 and C1): what each gave, as its DATA_STATUS_CODE and exception codes.</summary>
+		public string[] Calls(string logonId, params string[] calls) { return Server.Calls(logonId, calls); }
+
 		private string Request(Dictionary<string, string> form)
 		{
 			return Html = Server.Get(string.Join("&", form.Select(f => HttpUtility.UrlEncode(f.Key) + "=" + HttpUtility.UrlEncode(f.Value))));
@@ -164,6 +167,19 @@ namespace UID02169A.Tests
 			for (int i = 0; i < data.Length; i += 2) { args.Data[data[i]] = data[i + 1]; }
 			UID02169AE found = model.Search(args, new UID02169AE());
 			return found.Exceptions.Select(e => e.Logistic).Concat(found.Wxf.Rows.Select(r => r.PK_DATA + " " + r["ALT_ITEM"] + " " + r["ALT_NAME01"])).ToArray();
+		}
+
+		public string[] Calls(string logonId, string[] calls)
+		{
+			UID02169AM model = new UID02169AM { Trans = new StreamContext(ZZGeneral.DbName()), ZZLOGON_ID = logonId };
+			model.Initialize();
+			return calls.Select(c =>
+			{
+				string[] w = c.Split(' ');
+				UID02169AE e = new UID02169AE { ASSM_NO = "A100", ITEM_NO = "C1", ALT_ITEM = w[1], XCHG_QTY = 1 };
+				e = w[0] == "Verify" ? model.Verify(e) : w[0] == "Retrieves" ? model.Retrieves(new XEventArgs(), e) : model.Delete(e);
+				return string.Join(" ", new[] { e.DATA_STATUS_CODE }.Concat(e.Exceptions.Select(x => x.Logistic)));
+			}).ToArray();
 		}
 	}
 }

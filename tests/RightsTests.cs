@@ -1,3 +1,4 @@
+using System.Linq;
 using Ixlelin.UserPanel;
 using Xunit;
 
@@ -57,6 +58,10 @@ namespace UID02169A.Tests
 			b.Press("ADDNEW", "VIEW", "Txt_ALTITEM_ALT_ITEM", "X4", "Txt_ALTITEM_XCHG_QTY", "1");
 			Assert.Equal("NORTH|60", b.Scalar("SELECT ZSECURITY_CODE1 || '|' || ZSECURITY_RIGHT FROM ALTITEM WHERE ITEM_NO = 'C1' AND ALT_ITEM = 'X4' AND ASSM_NO = 'A100'"));
 			Assert.Contains("<span id=\"Txt_ALTITEM_USECURITY_CODE1\">NORTH</span>", b.Html);
+
+			// The model's reads and deletes of ALTITEM keep to its ALTITEM codes after a check has looked at PARTBLM.
+			Assert.Equal(new[] { "Unproven", "Verified", "Unproven DataNotFd" }, b.Calls("ADMIN", "Verify X1", "Retrieves X2", "Retrieves X1", "Delete X2").Skip(1));
+			Assert.Equal("2", b.Scalar("SELECT XCHG_QTY FROM ALTITEM WHERE ALT_ITEM = 'X2'"));
 		}
 
 		[Fact]

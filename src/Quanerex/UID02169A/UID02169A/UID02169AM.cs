@@ -585,6 +585,7 @@ namespace Ixlelin.UserPanel
                     break;
             }
 
+            _DataPermission.TABLE_NAME = "ALTITEM";
             _DataPermission.AccessCondition(objCondition);
 
             if (!Util.IsNullOrEmpty(_Entity.ASSM_NO))
@@ -1141,7 +1142,7 @@ namespace Ixlelin.UserPanel
             objCondition.Equals("ITEM_NO", _Entity.ITEM_NO);
             objCondition.Equals("ALT_ITEM", _Entity.ALT_ITEM);
 
-            
+            _DataPermission.TABLE_NAME = "ALTITEM";
             _DataPermission.DeleteCondition(objCondition);
 
             EntityObject oEntity = Trans.RetrieveEntity(objRetrieveEntity);
