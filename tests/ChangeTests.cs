@@ -82,6 +82,13 @@ namespace UID02169A.Tests
 			Assert.Equal("7.5", b["Txt_ALTITEM_XCHG_QTY"]);
 			Assert.Equal("7.5|2|Shelf 4|R-2|ADMIN", b.Scalar("SELECT XCHG_QTY || '|' || PRI_CODE || '|' || ALT_LOCX || '|' || ALT_REFX || '|' || ZCHG_USER FROM ALTITEM WHERE ALT_ITEM = 'X2'"));
 
+			b.Exec("CREATE TRIGGER FULL BEFORE UPDATE ON ALTITEM BEGIN SELECT RAISE(ABORT, 'disk is full'); END");
+			b.Press("DEFAULT", "UPDATE");
+			b.Press("UPDATE", "VIEW", "Txt_ALTITEM_XCHG_QTY", "8");
+			Assert.Matches("<li>UID02169A: [^<]*disk is full</li>", b.Html);
+			Assert.Equal("UPDATE", b["ZZVIEW_STATUS_CODE"]);
+			b.Exec("DROP TRIGGER FULL");
+
 			b.Exec("DELETE FROM ALTITEM WHERE ALT_ITEM = 'X2'");
 			b.Press("DEFAULT", "UPDATE");
 			b.Press("UPDATE", "VIEW", "Txt_ALTITEM_XCHG_QTY", "8");

@@ -226,6 +226,7 @@ namespace Ixlelin.UserPanel
 			}
 			catch (Exception ex)
 			{
+				_UID02169AV.Exceptions.Add(new LogisticException("UID02169A", ex.Message, ""));
 				Dot.StreamObject.ZZTrace.Error(ZFILE_NAME,ex);
 				try { Trans.RollBack(); } catch { }
 			}
