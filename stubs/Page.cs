@@ -168,6 +168,8 @@ namespace Ixlelin.Framework.UI
 	public class WebBTNS
 	{
 		internal readonly List<WebButton> Buttons = new List<WebButton>();
+		/// <summary>Adds the buttons of another set (the function and print sets) to this toolbar.</summary>
+		public void AddRange(WebBTNS buttons) { Buttons.AddRange(buttons.Buttons); }
 	}
 
 	/// <summary>The button sets named in BTNS_CODE (;-separated); BTNS is null when none of them is defined.</summary>

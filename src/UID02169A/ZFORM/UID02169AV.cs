@@ -803,6 +803,7 @@ namespace Ixlelin.UserPanel
             objXBTNS2.Process();
             if (objXBTNS2.BTNS != null)
             {
+                objWebBTNS.AddRange(objXBTNS2.BTNS);
             }
 
             ZZBTNS objXBTNS3 = new ZZBTNS();
@@ -815,6 +816,7 @@ namespace Ixlelin.UserPanel
             objXBTNS3.Process();
             if (objXBTNS3.BTNS != null)
             {
+                objWebBTNS.AddRange(objXBTNS3.BTNS);
             }
             oWindow.AddToolBar(objWebBTNS);
             objALTITEM_USTAGE_CODE.Text = ZZVIEW_STAGEU_CODE;

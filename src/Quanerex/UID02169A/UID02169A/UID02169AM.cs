@@ -56,7 +56,7 @@ namespace Ixlelin.UserPanel
 		// Verified Each Columns ....	
         public UID02169AE Verify(UID02169AE _Entity)
         {
-            if (_Entity.ITEM_NO == _Entity.ALT_ITEM)
+            if (_Entity.ITEM_NO.Trim() == _Entity.ALT_ITEM.Trim())
             {
                 throw new LogisticException("ALT_ITEM", "AltItSelf", _Entity.ITEM_NO);
             }

@@ -65,7 +65,7 @@ namespace Ixlelin.UserPanel
 					_XEventArgs.Data["LOOKUP_DATA"] = _UID02169AV.ZZLookup;
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "ALT_ITEM";
 					_UID02169AV.ZZPanels["UID02169A", "lookup"] = _UID02169AV.ZZLookup;
-					_UID02169AV.ZZPanels["UID02169A", "column"] = _UID02169AV.ZZLookup;
+					_UID02169AV.ZZPanels["UID02169A", "column"] = _UID02169AV.ZZWebOption;
 				}
 			}else if (cDefined_Code == "PICKUP") {
 				oSpliter = new Spliter(_UID02169AV.ZZEventOpts);
