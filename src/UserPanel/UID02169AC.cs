@@ -86,20 +86,20 @@ namespace Ixlelin.UserPanel
 			}
 			objEntity.ASSM_NO = _UID02169AV.ZZPanels["UID02161A", "XASSM_NO"];
 			objEntity.ITEM_NO = _UID02169AV.ZZPanels["UID02161A", "XITEM_NO"];
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
 
 
 			UID02169AE nEntity = _UID02169AM.Retrieves(_XEventArgs, objEntity);
 
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + nEntity.DATA_STATUS_CODE);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + nEntity.DATA_STATUS_CODE);
 			foreach (LogisticException entException in nEntity.Exceptions)
 			{
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + entException.Name + " - " + entException.Logistic + " - " + entException.Refx);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + entException.Name + " - " + entException.Logistic + " - " + entException.Refx);
 			}
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + nEntity.Exceptions.Count);
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, nEntity.ASSM_NO);
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, nEntity.ITEM_NO);
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, nEntity.ALT_ITEM);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + nEntity.Exceptions.Count);
+			ZZTrace.Debug(ZFILE_NAME, nEntity.ASSM_NO);
+			ZZTrace.Debug(ZFILE_NAME, nEntity.ITEM_NO);
+			ZZTrace.Debug(ZFILE_NAME, nEntity.ALT_ITEM);
 
 			if (cDefined_Code == "LOOKUP") {
 				if (nEntity.DATA_STATUS_CODE == "Verified") {
@@ -135,12 +135,12 @@ namespace Ixlelin.UserPanel
 		{
 			UID02169AE nEntity = _UID02169AM.Update(_UID02169AV.Entity);
 
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + nEntity.DATA_STATUS_CODE);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + nEntity.DATA_STATUS_CODE);
 			foreach (LogisticException entException in nEntity.Exceptions)
 			{
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + entException.Name + " - " + entException.Logistic + " - " + entException.Refx);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + entException.Name + " - " + entException.Logistic + " - " + entException.Refx);
 			}
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + nEntity.Exceptions.Count);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + nEntity.Exceptions.Count);
 
 			if (nEntity.Exceptions.Count == 0)
 			{
@@ -156,12 +156,12 @@ namespace Ixlelin.UserPanel
 		{
 			UID02169AE nEntity = _UID02169AM.AddNew(_UID02169AV.Entity);
 
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + nEntity.DATA_STATUS_CODE);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + nEntity.DATA_STATUS_CODE);
 			foreach (LogisticException entException in nEntity.Exceptions)
 			{
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + entException.Name + " - " + entException.Logistic + " - " + entException.Refx);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + entException.Name + " - " + entException.Logistic + " - " + entException.Refx);
 			}
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + nEntity.Exceptions.Count);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + nEntity.Exceptions.Count);
 
 			if (nEntity.Exceptions.Count == 0) {
 				Trans.Commit();
@@ -197,7 +197,7 @@ namespace Ixlelin.UserPanel
 				_UID02169AV.Entity = nEntity;
 				_UID02169AV.ZZVIEW_STATUS_CODE = _UID02169AV.ZZEventStatus;
 				_UID02169AV.ZZVIEW_STAGEU_CODE = _UID02169AV.ZZEventStage;
-				Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, cAction_Code + "," + cDefined_Code);
+				ZZTrace.Debug(ZFILE_NAME, cAction_Code + "," + cDefined_Code);
 			}
 			_UID02169AV.Exceptions = nEntity.Exceptions;
 		}
@@ -216,24 +216,24 @@ namespace Ixlelin.UserPanel
 				_UID02169AM.Initialize();
 				
 				base.Process();
-				Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "Process");
+				ZZTrace.Debug(ZFILE_NAME, "Process");
 			}
 			catch (LogisticException logException)
 			{
 				_UID02169AV.Exceptions.Add(logException);
-				Dot.StreamObject.ZZTrace.Error(ZFILE_NAME,logException);
-				try { Trans.RollBack(); } catch(Exception e) { Dot.StreamObject.ZZTrace.Error(ZFILE_NAME,e); }
+				ZZTrace.Error(ZFILE_NAME,logException);
+				try { Trans.RollBack(); } catch(Exception e) { ZZTrace.Error(ZFILE_NAME,e); }
 			}
 			catch (Exception ex)
 			{
 				_UID02169AV.Exceptions.Add(new LogisticException("UID02169A", ex.Message, ""));
-				Dot.StreamObject.ZZTrace.Error(ZFILE_NAME,ex);
+				ZZTrace.Error(ZFILE_NAME,ex);
 				try { Trans.RollBack(); } catch { }
 			}
 			finally
 			{
 				Trans.Close();
-				Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "Finally");
+				ZZTrace.Debug(ZFILE_NAME, "Finally");
 			}
 		}
 		public override void OnInit(System.Web.HttpContext objHttpContext)
@@ -241,7 +241,6 @@ namespace Ixlelin.UserPanel
 			_UID02169AV.OnInit(objHttpContext);
 
 			//Set	Attribute.	Property.
-			DbName = _UID02169AV.DbName;
 			DbName = _UID02169AV.DbName;
 			ZZEventArgs = _UID02169AV.ZZEventArgs;
 			ZZVIEW_STATUS_CODE = _UID02169AV.ZZVIEW_STATUS_CODE;

@@ -432,9 +432,8 @@ namespace Ixlelin.UserPanel
 
             Wxf w = new Wxf();
             w.XDeclareStart();
-            foreach (AttributeMapping oItem in _ZZQLite.AttributeMappings)
+            foreach (AttributeMapping xMapping in _ZZQLite.AttributeMappings)
             {
-                AttributeMapping xMapping = (AttributeMapping)oItem;
                 w.XDeclare(xMapping);
             }
             w.XDeclareFinal();
@@ -450,9 +449,8 @@ namespace Ixlelin.UserPanel
 
                 w.AddNew();
                 int i = 0;
-                foreach (AttributeMapping oItem in _ZZQLite.AttributeMappings)
+                foreach (AttributeMapping xMapping in _ZZQLite.AttributeMappings)
                 {
-                    AttributeMapping xMapping = (AttributeMapping)oItem;
                     object ovalue = qr[i];
                     w[xMapping.Name] = ovalue;
 
@@ -779,7 +777,7 @@ namespace Ixlelin.UserPanel
 
             ALTITEMEntity _ALTITEMEntity = new ALTITEMEntity();
 
-            Ixlelin.Framework.ZZHDKeyLib _ZZHDKeyLib = new Ixlelin.Framework.ZZHDKeyLib();
+            ZZHDKeyLib _ZZHDKeyLib = new ZZHDKeyLib();
             _ZZHDKeyLib.Trans = Trans;
 
             _ALTITEMEntity.ASSM_NO = _Entity.ASSM_NO;
@@ -793,7 +791,7 @@ namespace Ixlelin.UserPanel
                 return _Entity;
             }
 
-            _ALTITEMEntity.ZADD_DATE = System.DateTime.Now;
+            _ALTITEMEntity.ZADD_DATE = DateTime.Now;
             _ALTITEMEntity.ZADD_USER = ZZLOGON_ID;
 
             _DataPermission.TABLE_NAME = "ALTITEM";
@@ -974,7 +972,7 @@ namespace Ixlelin.UserPanel
                 ALTITEMEntity _ALTITEMEntity = (ALTITEMEntity)_Eob;
                 if (_ALTITEMEntity.Verified)
                 {
-                    _ALTITEMEntity.ZCHG_DATE = System.DateTime.Now;
+                    _ALTITEMEntity.ZCHG_DATE = DateTime.Now;
                     _ALTITEMEntity.ZCHG_USER = ZZLOGON_ID;
 
                     _ALTITEMEntity.ASSM_NO = _Entity.ASSM_NO;
