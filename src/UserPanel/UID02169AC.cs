@@ -35,7 +35,7 @@ namespace Ixlelin.UserPanel
 		{
 			_XEventArgs.UDEF_CODE = cDefined_Code;
 			UID02169AE objEntity = _UID02169AV.Entity;
-			string query = ""; Spliter oSpliter;
+			string lookupColumns = ""; Spliter oSpliter;
 			if (cDefined_Code == "LOOKUP")
 			{
 				if (_UID02169AV.ZZWebOption != "")
@@ -47,17 +47,17 @@ namespace Ixlelin.UserPanel
 						_UID02169AV.ZZPanels["UID02169A", "lookup"] = _UID02169AV.ZZLookup;
 						_UID02169AV.ZZPanels["UID02169A", "column"] = _UID02169AV.ZZWebOption;
 					} else {
-					    query = "";
-						query+= ";ALTITEM.ASSM_NO";
-						query+= ";ALTITEM.ITEM_NO";
-						query+= ";ALTITEM.ALT_ITEM";
-						query+= ";ALTITEM.PRI_CODE";
-						query+= ";ALTITEM.ALT_REFX";
-						query+= ";ALTITEM.ALT_LOCX";
-						query+= ";ALTITEM.ALT_RMKS";
+					    lookupColumns = "";
+						lookupColumns+= ";ALTITEM.ASSM_NO";
+						lookupColumns+= ";ALTITEM.ITEM_NO";
+						lookupColumns+= ";ALTITEM.ALT_ITEM";
+						lookupColumns+= ";ALTITEM.PRI_CODE";
+						lookupColumns+= ";ALTITEM.ALT_REFX";
+						lookupColumns+= ";ALTITEM.ALT_LOCX";
+						lookupColumns+= ";ALTITEM.ALT_RMKS";
 						
 						_XEventArgs.Data["LOOKUP_DATA"] = _UID02169AV.ZZLookup;
-						_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = query;
+						_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = lookupColumns;
 						_UID02169AV.ZZPanels["UID02169A", "lookup"] = _UID02169AV.ZZLookup;
 						_UID02169AV.ZZPanels["UID02169A", "column"] = "ZZLOOKUP_ANY_COLUMN";
 					}

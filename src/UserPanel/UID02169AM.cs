@@ -441,11 +441,11 @@ namespace Ixlelin.UserPanel
             ZZCOLUMN oColumn = new ZZCOLUMN();
             oColumn.Trans = Trans;
 
-            string uid;
+            string pkData;
 
             while (!qr.EOF)
             {
-                uid = "";
+                pkData = "";
 
                 w.AddNew();
                 int i = 0;
@@ -457,16 +457,16 @@ namespace Ixlelin.UserPanel
                     oColumn.getDefault(xMapping.TableName, xMapping.ColumnName);
                     if (oColumn.PK_COLUMN_BIT)
                     {
-                        if (uid != "")
+                        if (pkData != "")
                         {
-                            uid += "|";
+                            pkData += "|";
                         }
-                        uid += ZZGeneral.Base64Encoder(xMapping.ColumnName + "=" + ovalue);
+                        pkData += ZZGeneral.Base64Encoder(xMapping.ColumnName + "=" + ovalue);
                     }
 
                     i++;
                 }
-                w.PK_DATA = uid;
+                w.PK_DATA = pkData;
                 w.Update();
 
                 qr.MoveNext();
@@ -538,10 +538,10 @@ namespace Ixlelin.UserPanel
                     String _LookupData = objEventArgs.Data["LOOKUP_DATA"];
 
                     _LookupColumnName = _LookupColumnName + ";";
-                    String[] _Splitter = _LookupColumnName.Split(';');
-                    for (int i = 0; i < _Splitter.Length; i++)
+                    String[] _ColumnNames = _LookupColumnName.Split(';');
+                    for (int i = 0; i < _ColumnNames.Length; i++)
                     {
-                        String _ColumnName = _Splitter[i];
+                        String _ColumnName = _ColumnNames[i];
 
                         if (objEventArgs.Data.Count > 1)
                         {

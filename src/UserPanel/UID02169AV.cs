@@ -222,8 +222,8 @@ namespace Ixlelin.UserPanel
             _WebOption.Name = "Txt_Quick_Field";
             _WebOption.STATUS_CODE = "VIEW";
             _WebOption.VIEW_STATUS_CODE = "VIEW";
-            bool bBool = objZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN","YES");
-            if (bBool)
+            bool bLookupAnyColumn = objZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN","YES");
+            if (bLookupAnyColumn)
             {
 	            //** ZZLOOKUP_ANY_COLUMN **//
 	            _WebOption.Add("ZZLOOKUP_ANY_COLUMN",_Captions.Caption(UID_CODE,"lbl_"+"ZZLOOKUP_ANY_COLUMN"));
@@ -794,29 +794,29 @@ namespace Ixlelin.UserPanel
 			crtTlbar.Process();
 			objWebBTNS = crtTlbar.XWebBTNS;
 
-            ZZBTNS objXBTNS2 = new ZZBTNS();
-            objXBTNS2.BTNS_CODE = "UID02169A_FUNS;Basic_VFS";
-            objXBTNS2.UID_CODE = UID_CODE;
-            objXBTNS2.BTN_CLASS_CODE = "FUNS";
-            objXBTNS2.Trans = Trans;
-            objXBTNS2.DATA_STATUS_CODE = _UID02169AEntity.DATA_STATUS_CODE;
-            objXBTNS2.Process();
-            if (objXBTNS2.BTNS != null)
+            ZZBTNS objFunsBTNS = new ZZBTNS();
+            objFunsBTNS.BTNS_CODE = "UID02169A_FUNS;Basic_VFS";
+            objFunsBTNS.UID_CODE = UID_CODE;
+            objFunsBTNS.BTN_CLASS_CODE = "FUNS";
+            objFunsBTNS.Trans = Trans;
+            objFunsBTNS.DATA_STATUS_CODE = _UID02169AEntity.DATA_STATUS_CODE;
+            objFunsBTNS.Process();
+            if (objFunsBTNS.BTNS != null)
             {
-                objWebBTNS.AddRange(objXBTNS2.BTNS);
+                objWebBTNS.AddRange(objFunsBTNS.BTNS);
             }
 
-            ZZBTNS objXBTNS3 = new ZZBTNS();
-            objXBTNS3.BTNS_CODE = "ADVANCE;UID02169A";
-            objXBTNS3.UID_CODE = UID_CODE;
-            objXBTNS3.BTN_CLASS_CODE = "PRINT";
-            objXBTNS3.VIEW_STAGEU_CODE = ZZVIEW_STAGEU_CODE;
-            objXBTNS3.Trans = Trans;
-            objXBTNS3.DATA_STATUS_CODE = _UID02169AEntity.DATA_STATUS_CODE;
-            objXBTNS3.Process();
-            if (objXBTNS3.BTNS != null)
+            ZZBTNS objPrintBTNS = new ZZBTNS();
+            objPrintBTNS.BTNS_CODE = "ADVANCE;UID02169A";
+            objPrintBTNS.UID_CODE = UID_CODE;
+            objPrintBTNS.BTN_CLASS_CODE = "PRINT";
+            objPrintBTNS.VIEW_STAGEU_CODE = ZZVIEW_STAGEU_CODE;
+            objPrintBTNS.Trans = Trans;
+            objPrintBTNS.DATA_STATUS_CODE = _UID02169AEntity.DATA_STATUS_CODE;
+            objPrintBTNS.Process();
+            if (objPrintBTNS.BTNS != null)
             {
-                objWebBTNS.AddRange(objXBTNS3.BTNS);
+                objWebBTNS.AddRange(objPrintBTNS.BTNS);
             }
             oWindow.AddToolBar(objWebBTNS);
             objALTITEM_USTAGE_CODE.Text = ZZVIEW_STAGEU_CODE;
