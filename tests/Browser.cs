@@ -159,10 +159,17 @@ namespace UID02169A.Tests
 			return output.ToString();
 		}
 
-		public string[] Search(string logonId, int top, string[] data)
+		/// <summary>A model of a login, joined as the controller's Process joins it.</summary>
+		private static UID02169AM Model(string logonId)
 		{
 			UID02169AM model = new UID02169AM { Trans = new StreamContext(ZZGeneral.DbName()), ZZLOGON_ID = logonId };
 			model.Initialize();
+			return model;
+		}
+
+		public string[] Search(string logonId, int top, string[] data)
+		{
+			UID02169AM model = Model(logonId);
 			XEventArgs args = new XEventArgs { Top = top };
 			for (int i = 0; i < data.Length; i += 2) { args.Data[data[i]] = data[i + 1]; }
 			UID02169AE found = model.Search(args, new UID02169AE());
@@ -171,8 +178,7 @@ namespace UID02169A.Tests
 
 		public string[] Calls(string logonId, string[] calls)
 		{
-			UID02169AM model = new UID02169AM { Trans = new StreamContext(ZZGeneral.DbName()), ZZLOGON_ID = logonId };
-			model.Initialize();
+			UID02169AM model = Model(logonId);
 			return calls.Select(c =>
 			{
 				string[] w = c.Split(' ');
